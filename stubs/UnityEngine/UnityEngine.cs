@@ -186,8 +186,8 @@ namespace UnityEngine
 				foreach (var c in o.components.OfType<Collider>())
 				{
 					var oc = c.transform.position - origin;
-					float t = Vector3.Dot(oc, d), r2 = c.radius * c.radius, miss = Vector3.Dot(oc, oc) - t * t;
-					if (Vector3.Dot(oc, oc) <= r2 || t < 0 || miss > r2) continue;
+					float t = Vector3.Dot(oc, d), r2 = c.radius * c.radius, square = Vector3.Dot(oc, oc), miss = square - t * t;
+					if (square <= r2 || t < 0 || miss > r2) continue;
 					float at = t - Sqrt(r2 - miss);
 					if (at <= best)
 					{

@@ -23,7 +23,7 @@ public class FireRayCast : MonoBehaviour {
 		if (Constants.Fire == true)
 		{
 			WaterSoundObj.SetActive(true);
-			WaterSound.Play();
+			if (!WaterSound.isPlaying) WaterSound.Play();
 			RaycastHit hit;
 			Vector3 fwd = transform.TransformDirection(Vector3.forward);
 			Debug.DrawRay(transform.position, fwd * 20, Color.green);

@@ -66,7 +66,7 @@ public class JobTests
 		Fire = true;
 		GameObject.Find("Water").tag = "Wall";
 		Run(300);
-		Assert.True(hose.WaterSoundObj.activeSelf && hose.WaterSound.isPlaying);
+		Assert.True(hose.WaterSoundObj.activeSelf && hose.WaterSound.isPlaying && hose.WaterSound.time > 0);
 		Fire = false;
 		Run(1);
 		Assert.False(hose.WaterSoundObj.activeSelf);

@@ -224,8 +224,10 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
+		float startedAt;
 		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
+		public float time => Time.time - startedAt;
+		public void Play() => (isPlaying, startedAt) = (true, Time.time);
 	}
 
 	public class NavMeshAgent : Behaviour { }

@@ -76,7 +76,7 @@ public class FuelPadScript : MonoBehaviour {
            GetComponent<cube1RayCast>().enabled = true;
 
         if (Constants.LevelNumber == 5 && Constants.FuelPad == 2)
-            Constants.isLevelComplete = true; ;
+            Constants.isLevelComplete = true;
 
 
         if (FuelObj != null)

@@ -36,8 +36,7 @@ public class GameAndLevelController : MonoBehaviour {
     {
 
         // Level numbers start at 1, so level 1 uses Levels[0].
-        GameObject Prefab = Levels[levelNumber - 1];
-        Prefab.SetActive(true);
+        Levels[levelNumber - 1].SetActive(true);
 
         // The level is activated first because GameObject.Find only returns active objects.
         Starting = GameObject.Find("StartPosition");

@@ -22,7 +22,7 @@ public class CarsCollisionDetection : MonoBehaviour {
         if (collision.gameObject.tag == "MiniBus")
         {
             hudCamera = GameObject.Find("Hud Camera");
-            hudScript = (HudCameraScript)hudCamera.GetComponent("HudCameraScript");
+            hudScript = hudCamera.GetComponent<HudCameraScript>();
 
             // Turning off route following leaves the car where it was hit.
             GetComponent<Way_Points>().enabled = false;

@@ -40,7 +40,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 		public T[] GetComponentsInChildren<T>() => Engine.scene.Where(o => o.IsIn(this)).SelectMany(o => o.components.OfType<T>()).ToArray();
 		bool IsIn(GameObject root) => this == root || transform.parent != null && transform.parent.gameObject.IsIn(root);
 
